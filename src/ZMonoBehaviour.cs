@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ZMonoBehaviour : MonoBehaviour {
+	public virtual void Default(){}
+}
