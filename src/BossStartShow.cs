@@ -98,7 +98,7 @@ public class BossStartShow : MonoBehaviour {
 		yield return null;
 		BossShowText nowShowText=ShowText.GetBossShowText(positionBoss.bossIndext);
 		
-		for(int i=0;i<nowShowText.start.Length;i++){
+		for(int i=0;i<nowShowText.start[(int)ZGameClass.gameLanguage].Length;i++){
 			showSay.ShowTexts(gameObject,nowShowText.start[(int)ZGameClass.gameLanguage][i],2);
 			yield return new WaitForSeconds(2);
 		}

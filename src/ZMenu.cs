@@ -268,6 +268,7 @@ public class ZMenu : MonoBehaviour {
 	}
 	
 	public void ToGame(){
+		ZGameClass.level=haveSelect;
 		ZGameClass.LoadScene("Game");
 		ZSound.zSound.PlaySound("button",false,SourceType.FX);
 	}

@@ -21,7 +21,7 @@ public class ZMessageCenter : MonoBehaviour {
 		{
 			byte[] newBytesFlag = new byte[4];
 			System.Array.Copy(haveReMes[0],0,newBytesFlag,0,newBytesFlag.Length);
-			int newBytesFlagIndext = System.Convert.ToInt32(newBytesFlag);
+			int newBytesFlagIndext = System.BitConverter.ToInt32(newBytesFlag,0);
 			if(newBytesFlagIndext<haveEvent.Count)
 			{
 				haveEvent[newBytesFlagIndext](haveReMes[0]);
@@ -29,6 +29,11 @@ public class ZMessageCenter : MonoBehaviour {
 			
 			haveReMes.RemoveAt(0);
 		}
+	}
+
+	public void AddReMes(byte[] Mes)
+	{
+		haveReMes.Add(Mes);
 	}
 
 	void FixedUpdate()

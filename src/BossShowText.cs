@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BossShowText {
+	//start[language][line]
+	public string[][] start;
+}

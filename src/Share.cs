@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Share : MonoBehaviour {
+	
+	public ZMenu zMenu;
+}
