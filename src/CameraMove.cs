@@ -4,7 +4,6 @@ public class CameraMove : MonoBehaviour {
 	
 	public GameObject showTarget;
 	public float shakeTime;
-	public float shakeSize=0.1f;
 	protected Vector3 startPosition;
 	protected Vector3 shakeOffset;
 	
@@ -16,7 +15,7 @@ public class CameraMove : MonoBehaviour {
 		shakeOffset=new Vector3(0,0,0);
 		if(shakeTime>0){
 			shakeTime-=Time.deltaTime;
-			shakeOffset=new Vector3(Random.Range(-shakeSize,shakeSize),Random.Range(-shakeSize,shakeSize),0);
+			shakeOffset=new Vector3(Random.Range(-0.1f,0.1f),Random.Range(-0.1f,0.1f),0);
 		}
 		transform.position=nowPosition+shakeOffset;
 	}

@@ -1,4 +1,4 @@
-// Replacement for the NGUI tweens this game uses: Play(forward) runs the tween from `from` to `to`
+// Replacement for the NGUI widgets this game uses: the tweens. Play(forward) runs the tween from `from` to `to`
 // (or back) over `duration` seconds, frame by frame.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Android bridge: the activity prints and records each call. Billing, ads,
+// Stand-in for Unity's scripting API: the Android bridge. The activity prints and records each call. Billing, ads,
 // movies and social sign-in are not rebuilt: nothing calls back, so every purchase stays unpaid.
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 // Stand-in for Unity's scripting API: saved preferences (in memory), the application and its
 // resources (files under Assets/Resources of the current directory). Scenes are not written:
 // loading one records its name.
-using System;
 using System.Collections.Generic;
 using System.IO;
 
@@ -26,11 +25,7 @@ namespace UnityEngine
 		public static string dataPath { get { return Path.Combine(Directory.GetCurrentDirectory(), "Assets"); } }
 		public static string persistentDataPath { get { return Path.TrimEndingDirectorySeparator(Path.GetTempPath()); } }
 
-		public static void LoadLevel(string name)
-		{
-			Console.WriteLine("LoadLevel " + name);
-			loadedLevelName = name;
-		}
+		public static void LoadLevel(string name) { loadedLevelName = name; }
 	}
 
 	public static class Resources
