@@ -89,6 +89,7 @@ public class TryMesh : MonoBehaviour {
 		if(mesh==null && meshFilter.mesh != null)
 		{
 			mesh = meshFilter.mesh;
+			BaseMesh();
 		}
 		if(mesh == null)
 		{
@@ -121,7 +122,11 @@ public class TryMesh : MonoBehaviour {
 	[ContextMenu("UpdateMesh")]
 	void UpdateMesh()
 	{
-		mesh = new Mesh ();
+		if(mesh == null)
+		{
+			mesh = new Mesh ();
+		}
+		mesh.Clear ();
 
 		UpdateVertices ();
 

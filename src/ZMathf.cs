@@ -8,7 +8,7 @@ public static class ZMathf{
 		float nowFormIndext = (Mathf.Abs (Indext - FormStart)) / (Mathf.Abs (nowFormJue));
 
 		float nowToJue = ToEnd - ToStart;
-		float nowShowJue = Mathf.Abs (nowToJue * nowFormIndext);
+		float nowShowJue = nowToJue * nowFormIndext;
 		float reValue = ToStart + nowShowJue;
 		return reValue;
 	}

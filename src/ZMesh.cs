@@ -44,6 +44,7 @@ public class ZMesh : MonoBehaviour {
 		if(mesh==null && meshFilter.mesh != null)
 		{
 			mesh = meshFilter.mesh;
+			BaseMesh();
 		}
 		if(mesh == null)
 		{
@@ -76,7 +77,11 @@ public class ZMesh : MonoBehaviour {
 	[ContextMenu("UpdateMesh")]
 	void UpdateMesh()
 	{
-		mesh = new Mesh ();
+		if(mesh == null)
+		{
+			mesh = new Mesh ();
+		}
+		mesh.Clear ();
 		
 		UpdateVertices ();
 		

@@ -56,8 +56,8 @@ public class ZSprite : MonoBehaviour {
 	}
 	public void CheckMyself(){
 		CheckMeshRender();
-		CheckMesh();
 		CheckMeshFilter();
+		CheckMesh();
 	}
 	
 	void CheckMeshRender(){

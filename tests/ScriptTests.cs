@@ -75,10 +75,19 @@ public class ScriptTests
 		zMesh.isReverse = false;
 		Host.Frame();
 		Assert.Equal(new Vector3(-2, 3, 0), zMesh.meshFilter.mesh.vertices[0]);
+		Mesh built = zMesh.meshFilter.mesh;
 		zMesh.isEditorMode = true;
 		Host.Frame();
 		Assert.Equal(new Vector3(-1, 1, 0), zMesh.meshFilter.mesh.vertices[0]);
 		Assert.Equal(new Vector2(0, 1), zMesh.meshFilter.mesh.uv[0]);
+		Assert.Same(built, zMesh.meshFilter.mesh);
+
+		GameObject quad = new GameObject("Quad");
+		Mesh held = quad.AddComponent<MeshFilter>().mesh = new Mesh();
+		quad.AddComponent<ZMesh>().size = new Vector2(1, 1);
+		Host.Frame();
+		Assert.Same(held, quad.GetComponent<MeshFilter>().mesh);
+		Assert.Equal(new int[] { 0, 1, 2, 2, 3, 0 }, held.triangles);
 	}
 
 	static ZSprite Sprite()
@@ -132,6 +141,12 @@ public class ScriptTests
 		sprite.uvs[0] = new Vector2(9, 9);
 		sprite.gameObject.SendMessage("ChangeUV");
 		Assert.Equal(new Vector2(9, 9), sprite.meshFilter.mesh.uv[0]);
+
+		ZSprite fresh = Add<ZSprite>();
+		fresh.vertices = new Vector3[] { new Vector3(1, -1, 0) };
+		fresh.scaleSize = 2;
+		fresh.CheckMyself();
+		Assert.Equal(new Vector3(2, -2, 0), fresh.meshFilter.mesh.vertices[0]);
 	}
 
 	[Fact]
@@ -233,6 +248,7 @@ public class ScriptTests
 	public void FloatToFloatMapsBetweenRanges()
 	{
 		Assert.Equal(125, ZMathf.FloatToFloat(0, 10, 100, 200, 2.5f));
+		Assert.Equal(175, ZMathf.FloatToFloat(0, 10, 200, 100, 2.5f));
 	}
 
 	[Fact]
@@ -312,6 +328,13 @@ public class ScriptTests
 		Assert.InRange(lowest, 0.5f, 0.6f);
 		Assert.Equal(0, mesh.showIndext);
 		Assert.InRange(mesh.size.y, 0.75f, 0.86f);
+
+		Mesh held = mesh.gameObject.AddComponent<MeshFilter>().mesh = new Mesh();
+		mesh.gameObject.SendMessage("CheckBase");
+		mesh.isEditorMode = true;
+		Host.Frame();
+		Assert.Same(held, mesh.meshCollider.sharedMesh);
+		Assert.Equal(new int[] { 0, 1, 2, 2, 3, 0 }, held.triangles);
 	}
 
 	[Fact]

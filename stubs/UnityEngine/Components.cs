@@ -11,6 +11,8 @@ namespace UnityEngine
 		public Vector3[] vertices;
 		public Vector2[] uv;
 		public int[] triangles;
+
+		public void Clear() { vertices = new Vector3[0]; uv = new Vector2[0]; triangles = new int[0]; }
 	}
 
 	public class MeshFilter : Component
