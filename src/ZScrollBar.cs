@@ -43,7 +43,7 @@ public class ZScrollBar : MonoBehaviour {
 
 	public void StartShow()
 	{
-		UpdaeScrollBar ();
+		UpdateScrollBar ();
 	}
 
 	public void SetScrollValue(float Value)
@@ -55,8 +55,6 @@ public class ZScrollBar : MonoBehaviour {
 	void Update () {
 		if(Mathf.Abs(scrollValue-showValue)>0.0001f)
 		{
-			float jue = 1.0f / (float)colorCount;
-			float jue2 = jue*0.1f;
 			if(scrollValue - showValue > 0)
 			{
 				showValue +=  Mathf.Abs(scrollValue - showValue) * Time.deltaTime;
@@ -66,7 +64,7 @@ public class ZScrollBar : MonoBehaviour {
 				showValue +=  -Mathf.Abs(scrollValue - showValue)*Time.deltaTime;
 			}
 
-			UpdaeScrollBar();
+			UpdateScrollBar();
 			isChangeValue = true;
 		}
 		else
@@ -75,16 +73,16 @@ public class ZScrollBar : MonoBehaviour {
 			if(isChangeValue)
 			{
 				isChangeValue = false;
-				UpdaeScrollBar();
+				UpdateScrollBar();
 			}
 		}
 
 
 	}
 
-	void UpdaeScrollBar()
+	void UpdateScrollBar()
 	{
-		float jue = 1.0f / (float)colorCount;
+		float jue = 1.0f / colorCount;
 		colorShowCount = 0;
 		for(int i = colorCount-1;i>0;i--)
 		{
