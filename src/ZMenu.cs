@@ -64,9 +64,7 @@ public class ZMenu : MonoBehaviour {
 		
 		print("Start");
 		
-		int lastUnlocklevel=0;
-		
-		lastUnlocklevel=LastUnockLevel();
+		int lastUnlocklevel=LastUnockLevel();
 		
 		if(ZGameClass.level!=-1)
 			lastUnlocklevel=ZGameClass.level;
@@ -114,8 +112,8 @@ public class ZMenu : MonoBehaviour {
 		
 		CheckDate();
 		
-		Share Share=FindObjectOfType(typeof(Share))as Share;
-		Share.zMenu=this;
+		Share share=FindObjectOfType(typeof(Share))as Share;
+		share.zMenu=this;
 		
 		StartCoroutine("WaitTimeShow");
 		
@@ -145,8 +143,6 @@ public class ZMenu : MonoBehaviour {
 	public void CheckActivity(){
 		
 		
-		bool haveVersion= PlayerPrefs.HasKey("Version");
-		int version=PlayerPrefs.GetInt("Version");
 		int havetheVersion=3;
 		PlayerPrefs.SetInt("Version",havetheVersion);
 
@@ -257,8 +253,8 @@ public class ZMenu : MonoBehaviour {
 		haveSelect=-1;
 		showHitText.text=ShowText.GetMenuHelpText((int)ZGameClass.gameLanguage,0);
 		
-		foreach(ZLevelButton levelButton in levelButton){
-			levelButton.SetIsSelect(false);
+		foreach(ZLevelButton button in levelButton){
+			button.SetIsSelect(false);
 		}
 		
 		menuObject.SetActiveRecursively(true);
@@ -334,9 +330,9 @@ public class ZMenu : MonoBehaviour {
 	
 	public int LastUnockLevel(){
 		for(int i=levelButton.Length-1;i>0;i--){
-			int haveUnlocl=ZGameClass.GetLevelUnlock(i);
+			int haveUnlock=ZGameClass.GetLevelUnlock(i);
 			
-			if(haveUnlocl==1){
+			if(haveUnlock==1){
 				return i;
 			}
 		}
@@ -455,9 +451,9 @@ public class ZMenu : MonoBehaviour {
 	}
 	
 	public void UpdateShowDiamond(){
-		int havehaveShare=PlayerPrefs.GetInt("HaveShare");
+		int haveShare=PlayerPrefs.GetInt("HaveShare");
 		bool show=false;
-		if(havehaveShare==0)
+		if(haveShare==0)
 			show=true;
 		
 		
