@@ -114,13 +114,13 @@ public class ZDK{
 		}
 	}
 
-	public static void StartSinaWeibo(string APP_KEY,string App_Ser,string REDUCE_URL,string Message,string texURL)
+	public static void StartSinaWeibo(string APP_KEY,string APP_SECRET,string REDIRECT_URL,string Message,string texURL)
 	{
 		using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		{
 			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				jo.Call("StartSinaWeibo",APP_KEY,REDUCE_URL,Message,texURL);
+				jo.Call("StartSinaWeibo",APP_KEY,REDIRECT_URL,Message,texURL);
 			}
 		}
 	}
@@ -135,13 +135,13 @@ public class ZDK{
 		}
 	}
 
-	public static void StartTencentWeibo(string APP_KEY,string APP_SECKET,string Message,string texURL)
+	public static void StartTencentWeibo(string APP_KEY,string APP_SECRET,string Message,string texURL)
 	{
 		using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		{
 			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				jo.Call("StartTencentWeibo",long.Parse(APP_KEY),APP_SECKET,Message,texURL);
+				jo.Call("StartTencentWeibo",long.Parse(APP_KEY),APP_SECRET,Message,texURL);
 			}
 		}
 	}
@@ -156,13 +156,13 @@ public class ZDK{
 		}
 	}
 
-	public static void StartFaceBookWeibo(string APP_KEY,string APP_SECKET,string Message,string texURL)
+	public static void StartFaceBookWeibo(string APP_KEY,string APP_SECRET,string Message,string texURL)
 	{
 		using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		{
 			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				jo.Call("StartFaceBook",APP_KEY,APP_SECKET,Message,texURL);
+				jo.Call("StartFaceBook",APP_KEY,APP_SECRET,Message,texURL);
 			}
 		}
 	}
