@@ -63,9 +63,9 @@ public class ZSprite : MonoBehaviour {
 	void CheckMeshRender(){
 		if(meshRenderer!=null)
 			return;
-		MeshRenderer restartMeshRenderer=GetComponent <MeshRenderer>();
-		if(restartMeshRenderer!=null)
-			meshRenderer=restartMeshRenderer;
+		MeshRenderer haveMeshRenderer=GetComponent <MeshRenderer>();
+		if(haveMeshRenderer!=null)
+			meshRenderer=haveMeshRenderer;
 		
 		if(meshRenderer==null)
 			meshRenderer=gameObject.AddComponent <MeshRenderer>();
@@ -74,9 +74,9 @@ public class ZSprite : MonoBehaviour {
 	void CheckMeshFilter(){
 		if(meshFilter!=null)
 			return;
-		MeshFilter restartMesh=GetComponent <MeshFilter>();
-		if(restartMesh!=null)
-			meshFilter=restartMesh;
+		MeshFilter haveMeshFilter=GetComponent <MeshFilter>();
+		if(haveMeshFilter!=null)
+			meshFilter=haveMeshFilter;
 		
 		if(meshFilter==null)
 			meshFilter=gameObject.AddComponent <MeshFilter>();
@@ -178,11 +178,11 @@ public class ZSprite : MonoBehaviour {
 		uvs[2]=new Vector2((sprite.outer.x+sprite.outer.width)/texSize.x,(texSize.y-sprite.outer.y-sprite.outer.height)/texSize.y);
 		uvs[3]=new Vector2(sprite.outer.x/texSize.x,(texSize.y-sprite.outer.y-sprite.outer.height)/texSize.y);
 		
-		Vector2 Startup=new Vector2(2*sprite.outer.width/640,2*sprite.outer.height/640);
-		vertices[0]=new Vector3(-Startup.x/2,Startup.y/2,0);
-		vertices[1]=new Vector3(Startup.x/2,Startup.y/2,0);
-		vertices[2]=new Vector3(Startup.x/2,-Startup.y/2,0);
-		vertices[3]=new Vector3(-Startup.x/2,-Startup.y/2,0);
+		Vector2 spriteSize=new Vector2(2*sprite.outer.width/640,2*sprite.outer.height/640);
+		vertices[0]=new Vector3(-spriteSize.x/2,spriteSize.y/2,0);
+		vertices[1]=new Vector3(spriteSize.x/2,spriteSize.y/2,0);
+		vertices[2]=new Vector3(spriteSize.x/2,-spriteSize.y/2,0);
+		vertices[3]=new Vector3(-spriteSize.x/2,-spriteSize.y/2,0);
 		
 		mesh.vertices=vertices;
 		mesh.uv=uvs;
@@ -192,11 +192,11 @@ public class ZSprite : MonoBehaviour {
 	}
 	
 	public void UpdateSize(){
-		Vector2 Startup=new Vector2(2*sprite.outer.width/640,2*sprite.outer.height/640);
-		vertices[0]=new Vector3(-Startup.x/2,Startup.y/2,0);
-		vertices[1]=new Vector3(Startup.x/2,Startup.y/2,0);
-		vertices[2]=new Vector3(Startup.x/2,-Startup.y/2,0);
-		vertices[3]=new Vector3(-Startup.x/2,-Startup.y/2,0);
+		Vector2 spriteSize=new Vector2(2*sprite.outer.width/640,2*sprite.outer.height/640);
+		vertices[0]=new Vector3(-spriteSize.x/2,spriteSize.y/2,0);
+		vertices[1]=new Vector3(spriteSize.x/2,spriteSize.y/2,0);
+		vertices[2]=new Vector3(spriteSize.x/2,-spriteSize.y/2,0);
+		vertices[3]=new Vector3(-spriteSize.x/2,-spriteSize.y/2,0);
 		mesh.vertices=vertices;
 		meshFilter.mesh=mesh;
 	}
