@@ -15,15 +15,15 @@ public class TryNumber : MonoBehaviour {
 	[ContextMenu("Print")]
 	void Print()
 	{
-		int tagLength = 0;
-		int tagP = Number;
-		while(tagP >0)
+		int numberLength = 0;
+		int nowNumber = Number;
+		while(nowNumber >0)
 		{
-			print("HaveN_P:"+tagP);
-			tagP /=10;
-			print("HaveN_E:"+tagP);
-			tagLength++;
+			print("HaveN_P:"+nowNumber);
+			nowNumber /=10;
+			print("HaveN_E:"+nowNumber);
+			numberLength++;
 		}
-		print("Length:"+tagLength);
+		print("Length:"+numberLength);
 	}
 }
