@@ -6,7 +6,7 @@ public class TryThread : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		Thread thread = new Thread(new ThreadStart(TreadT));
+		Thread thread = new Thread(new ThreadStart(ThreadT));
 		thread.Start();
 
 	
@@ -17,10 +17,10 @@ public class TryThread : MonoBehaviour {
 	
 	}
 
-	void TreadT()
+	void ThreadT()
 	{
 		Texture2D addTexture = new Texture2D(128,128);
-		byte[] bytes = addTexture.EncodeToPNG ();
+		addTexture.EncodeToPNG ();
 	}
 
 	void T2()

@@ -357,7 +357,7 @@ public class ScriptTests
 		Exception failure = null;
 		Thread thread = new Thread(() =>
 		{
-			try { tryThread.gameObject.SendMessage("TreadT"); }
+			try { tryThread.gameObject.SendMessage("ThreadT"); }
 			catch (Exception exception) { failure = exception; }
 		});
 		thread.Start();
