@@ -40,7 +40,7 @@ public class ZFollowMove : MonoBehaviour {
 		}
 
 		Vector3 nowTargetPosition = targetObject.transform.position;
-		Vector3 nowLetMove = nowTargetPosition - targetPreviousPosition;
+		Vector3 nowTargetMove = nowTargetPosition - targetPreviousPosition;
 
 		targetPreviousPosition = nowTargetPosition;
 
@@ -48,15 +48,15 @@ public class ZFollowMove : MonoBehaviour {
 		
 		if(changeX)
 		{
-			nowShowPosition.x += nowLetMove.x;
+			nowShowPosition.x += nowTargetMove.x;
 		}
 		if(changeY)
 		{
-			nowShowPosition.y += nowLetMove.y;
+			nowShowPosition.y += nowTargetMove.y;
 		}
 		if(changeZ)
 		{
-			nowShowPosition.z += nowLetMove.z;
+			nowShowPosition.z += nowTargetMove.z;
 		}
 		
 		if(nowShowPosition !=transform.position)
