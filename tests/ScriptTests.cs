@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -357,7 +358,7 @@ public class ScriptTests
 		Exception failure = null;
 		Thread thread = new Thread(() =>
 		{
-			try { tryThread.gameObject.SendMessage("ThreadT"); }
+			try { typeof(TryThread).GetMethod("ThreadT", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tryThread, null); }
 			catch (Exception exception) { failure = exception; }
 		});
 		thread.Start();
